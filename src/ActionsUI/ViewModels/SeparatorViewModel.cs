@@ -1,0 +1,6 @@
+namespace ActionsUI.ViewModels
+{
+    internal class SeparatorViewModel
+    {
+    }
+}
