@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows;
 using OWC.RocketUI;
 using Actions;
 using Caliburn.Micro;
@@ -71,7 +72,8 @@ namespace ActionsUI
 
         public Task<bool> ConfirmRetry(string title, string message, string details)
         {
-            throw new NotImplementedException();
+            var result = MessageBox.Show(message + Environment.NewLine + details, title, MessageBoxButton.OKCancel);
+            return Task.FromResult(result == MessageBoxResult.OK);
         }
     }
 }
