@@ -4,7 +4,8 @@ namespace OWC.RocketUI
     public enum StatusType
     {
         Ongoing,
-        Succeeded
+        Succeeded,
+        Failed
     }
 }
 
