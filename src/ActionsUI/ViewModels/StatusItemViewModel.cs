@@ -31,7 +31,7 @@ namespace ActionsUI.ViewModels
             action.Promise.WhenFaulted(exception => this.OnUIThread(() =>
             {
                 Status = StatusType.Failed;
-                this.RetryButtonVisibility = action.CanRetry(exception) ? Visibility.Visible : Visibility.Collapsed;
+                RetryButtonVisibility = action.CanRetry(exception) ? Visibility.Visible : Visibility.Collapsed;
             }));
         }
 
